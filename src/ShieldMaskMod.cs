@@ -10,7 +10,6 @@ using Menu.Remix.MixedUI;
 using System.Runtime.CompilerServices;
 
 #pragma warning disable CS0618
-#pragma warning disable CS0618
 namespace ShieldMask.Mod {
     [BepInPlugin(PLUGIN_ID, PLUGIN_NAME, PLUGIN_VERSION)]
     [BepInProcess("RainWorld.exe")]
