@@ -75,13 +75,10 @@ namespace ShieldMask.Mod {
         }
 
         private bool Creature_SpearStick(On.Creature.orig_SpearStick orig, Creature self, Weapon source, float dmg, BodyChunk chunk, PhysicalObject.Appendage.Pos appPos, Vector2 direction) {
-            bool num = orig.Invoke(self, source, dmg, chunk, appPos, direction);
+            bool stuck = orig.Invoke(self, source, dmg, chunk, appPos, direction);
 
             // Explosive spears are left out and keep their normal behaviour.
-            bool condition1 = source != null && source as Spear != null && !(source is ExplosiveSpear);
-            bool condition2 = chunk != null && chunk.owner != null && chunk.owner is Player;
-
-            if (condition1 && condition2) {
+            if (source is Spear && !(source is ExplosiveSpear) && chunk?.owner is Player) {
                 // The bounce flag is read once and then cleared below on every call, so it only
                 // affects the next spear stick.
                 if (bounce) {
@@ -90,12 +87,12 @@ namespace ShieldMask.Mod {
                         // from being overridden.
                         self.room.PlaySound(SoundID.Lizard_Head_Shield_Deflect, self.mainBodyChunk);
                     } catch { }
-                    num = false;
+                    stuck = false;
                 }
             }
 
             bounce = false;
-            return num;
+            return stuck;
         }
 
         public static bool IsWearingMask(Player player, out bool donned, out float stunBonus) {
