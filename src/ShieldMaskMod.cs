@@ -49,11 +49,10 @@ namespace ShieldMask.Mod {
             if (result.obj == null)
                 return false;
 
-            Player player;
             float stunBonus;
             // The mask check runs only for Player targets; any other hit, or no masked player,
             // falls through to the normal spear hit below.
-            if (result.obj is Creature && (player = result.obj as Player) != null && IsWearingMask(player, out _, out stunBonus)) {
+            if (result.obj is Player player && IsWearingMask(player, out _, out stunBonus)) {
                 // Stun length is 10 frames times the mask factor: 16 for an ordinary mask, 14 for
                 // a King mask, 8 for a scavenger-king mask.
                 player.Stun((int)(10 * stunBonus));
@@ -105,9 +104,7 @@ namespace ShieldMask.Mod {
             // Stops at the first held mask with a donned value above zero; a mask with donned at
             // zero is not counted.
             for (int i = 0; i < player.grasps.Length; i++) {
-                if (player.grasps[i] != null && player.grasps[i].grabbed as VultureMask != null) {
-                    VultureMask v = player.grasps[i].grabbed as VultureMask;
-
+                if (player.grasps[i]?.grabbed is VultureMask v) {
                     // Because maskDon starts at zero and the loop breaks on the first match, this
                     // picks the first qualifying mask, not the most donned one.
                     if (v.donned > maskDon) {
